@@ -64,6 +64,7 @@ public class Testing : MonoBehaviour
 
     public void CheckAnswer()
     {
+        StopAllCoroutines();
         if (int.TryParse(answerInput.text, out int answer))
         {
             if (answer == correctAnswer)
@@ -74,8 +75,6 @@ public class Testing : MonoBehaviour
             }
             else
             {
-                // Each wrong try starts a new two-second coroutine, so an earlier one can blank a
-                // newer message or a "Correct!" text early.
                 StartCoroutine(Display("Incorrect. Try again.!"));
             }
         }

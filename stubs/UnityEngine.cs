@@ -58,6 +58,8 @@ namespace UnityEngine
             if (routine.MoveNext())
                 waiting.Add((this, routine, clock + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
         }
+
+        public void StopAllCoroutines() => waiting.RemoveAll(entry => entry.owner == this);
     }
 
     public class WaitForSeconds(float seconds) { public float seconds = seconds; }

@@ -24,7 +24,7 @@ public class SceneTests
     public void WrongAnswerMessagesLastTwoSeconds()
     {
         var quiz = Scene.Quiz();
-        foreach (var (answer, seconds, result) in new[] { ("5", 2f, ""), ("", 1.5f, "Please enter a valid number.") })
+        foreach (var (answer, seconds, result) in new[] { ("5", 2f, ""), ("", 1.5f, "Please enter a valid number."), ("5", 1.5f, "Incorrect. Try again.!"), ("8", 1.5f, "Correct! The answer is 8.") })
         {
             quiz.answerInput.text = answer;
             quiz.CheckAnswer();
