@@ -106,9 +106,9 @@ public class Testing : MonoBehaviour
         }
     }
 
-    private IEnumerator Display(string answer)
+    private IEnumerator Display(string message)
     {
-        resultText.text = answer;
+        resultText.text = message;
         yield return new WaitForSeconds(2f);
         resultText.text = "";
     }
